@@ -89,3 +89,10 @@ public class WP8_Result  {
 		}
 	}
 }
+
+
+
+public enum WP8PurchaseCodes {
+	SUCCESS,
+	FAILED
+}

@@ -169,3 +169,9 @@ public class WP8PopupBase : UnityEngine.MonoBehaviour {
 	/// </summary>
 	public Action<WP8DialogResult> OnComplete = delegate (WP8DialogResult response) {};
 }
+
+public enum WP8DialogResult {
+	YES,
+	NO,
+	DECLINED
+}
