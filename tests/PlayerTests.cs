@@ -9,14 +9,9 @@ public class PlayerTests
 	[Fact]
 	public void TouchAxesMoveTurnAndPitchThePlayer()
 	{
-		World.Reset("Scene_01");
-		GameObject player = new GameObject("FPSPlayer") { tag = "Player" };
-		player.AddComponent<AudioSource>();
-		FPSController fps = player.AddComponent<FPSController>();
-		GameObject cam = new GameObject("Main Camera") { tag = "MainCamera" };
-		cam.AddComponent<Camera>();
-		cam.transform.parent = player.transform;
-		cam.transform.localPosition = new Vector3(0, 0.871f, 0);
+		Level l = Level.Build();
+		GameObject player = l.player, cam = l.cam;
+		FPSController fps = l.fps;
 		ETCInput.SetAxis("Vertical", 1);
 		ETCInput.SetAxis("Mouse X", 1);
 		ETCInput.SetAxis("Mouse Y", 10);
