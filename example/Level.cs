@@ -100,6 +100,21 @@ public class Level
 		return l;
 	}
 
+	/// <summary>A tap on an on-screen button: held for one frame.</summary>
+	public static void Tap(string button)
+	{
+		ETCInput.SetButton(button, true);
+		World.Frame();
+		ETCInput.SetButton(button, false);
+	}
+
+	/// <summary>The on-screen A button, as the UI calls it, and the 0.3 s it is held.</summary>
+	public void PressA()
+	{
+		menu.AButton();
+		World.Run(0.3f);
+	}
+
 	/// <summary>An enemy as the level's prefab holds it: woken when it is set active.</summary>
 	public static AIController Enemy(Vector3 position)
 	{

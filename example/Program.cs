@@ -19,23 +19,23 @@ public static class Program
 
 		Walk(0, 1, 0.7f);
 		Print("walked to the key");
-		PressA();
+		level.PressA();
 		Print("took the key");
 
 		Walk(0, 1, 0.5f);
 		Print("walked on: the enemy sees the player");
-		Tap("RightButton");
+		Level.Tap("RightButton");
 		Print("switched to the pistol");
 		for (int shot = 1; level.ai && shot <= 10; shot++)
 		{
-			Tap("AttackButton");
+			Level.Tap("AttackButton");
 			World.Run(0.4f);
 			Print("shot " + shot);
 		}
 
 		Walk(1, 0, 0.6f);
 		Print("strafed to the door");
-		PressA();
+		level.PressA();
 		Console.WriteLine("level loaded: " + Application.loadedLevelName);
 	}
 
@@ -47,20 +47,6 @@ public static class Program
 		ETCInput.SetAxis("Horizontal", 0);
 		ETCInput.SetAxis("Vertical", 0);
 		World.Frame();
-	}
-
-	static void Tap(string button)
-	{
-		ETCInput.SetButton(button, true);
-		World.Frame();
-		ETCInput.SetButton(button, false);
-	}
-
-	/// <summary>The on-screen A button, as the UI calls it.</summary>
-	static void PressA()
-	{
-		level.menu.AButton();
-		World.Run(0.3f);
 	}
 
 	static void Print(string step)
