@@ -149,9 +149,9 @@ public class ComixScript : MonoBehaviour
         a.PlayOneShot(btnSound);
         loadingPanel.SetActive(true);
         // The scene name is built from the "level" pref. A pref of 3 loads "Scene_03", and a
-        // missing pref gives 0 and loads "Scene_00". The last comic, "Comix_011", leads to the
+        // missing pref gives 0 and loads "Scene_00". The last comic, "Comix_11", leads to the
         // ending instead.
-        if (Application.loadedLevelName != "Comix_011")
+        if (Application.loadedLevelName != "Comix_11")
             Application.LoadLevel("Scene_0" + PlayerPrefs.GetInt("level").ToString());
         else
             Application.LoadLevel("Scene_TheEnd");
