@@ -9,7 +9,7 @@ public class BuyNoAdsScript : MonoBehaviour
 	/// </summary>
 	public void OnEnable ()
 	{
-		if (PlayerPrefs.GetInt ("showAds", 1) == 0) 
+		if (PlayerPrefs.GetInt ("showMyAd", 1) == 0) 
 		{
 			gameObject.SetActive (false);
 		}

@@ -207,8 +207,8 @@ public class GameMenu : MonoBehaviour {
 			item.CrossFadeAlpha (0f, 0.35f, true);
 		}
 		shopPanel.SetActive (true);
-		settingsPanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		settingsPanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		shopPanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
+		shopPanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
 		Time.timeScale = 0.001f;
 		yield return new WaitForSeconds (0.35f * Time.timeScale);
 		Time.timeScale = 0;
