@@ -55,7 +55,7 @@ public class WP8Dialog : WP8PopupBase {
 	/// Init.
 	/// </summary>
 	public void init() {
-
+		WP8Native.Popups.ShowDialog (title, message, OnOkDel, OnCancelDel);
 	}
 
 	/// <summary>
@@ -100,6 +100,7 @@ public class WP8Message : WP8PopupBase {
 	/// Init.
 	/// </summary>
 	public void init() {
+		WP8Native.Popups.ShowMessage (title, message, onPopUpCallBack);
 	}
 
 	public static WP8Message Create (string title, string message) {
@@ -135,13 +136,15 @@ public class WP8RateUsPopUp : WP8PopupBase {
 	/// Init.
 	/// </summary>
 	public void init() {
-		
+		WP8Native.Popups.ShowRateUs (title, message, OnOkDel, OnCancelDel);
 	}
 	
 	/// <summary>
 	/// Event calback on rate us click
 	/// </summary>
 	public void OnOkDel() {
+		OnComplete (WP8DialogResult.RATED);
+		UnityEngine.Object.Destroy (gameObject);
 	}
 	
 	/// <summary>
@@ -173,5 +176,6 @@ public class WP8PopupBase : UnityEngine.MonoBehaviour {
 public enum WP8DialogResult {
 	YES,
 	NO,
-	DECLINED
+	DECLINED,
+	RATED
 }
