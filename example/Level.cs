@@ -116,7 +116,7 @@ public class Level
 	}
 
 	/// <summary>An enemy as the level's prefab holds it: woken when it is set active.</summary>
-	public static AIController Enemy(Vector3 position)
+	static AIController Enemy(Vector3 position)
 	{
 		GameObject e = Make(null, "Enemy", "Enemy");
 		e.SetActive(false);
