@@ -37,9 +37,8 @@ public class UM_InAppPurchaseManager : SA_Singleton<UM_InAppPurchaseManager>
 	public static event Action<UM_PurchaseResult> OnPurchaseFlowFinishedAction;
 	readonly HashSet<string> owned = new HashSet<string>();
 	readonly HashSet<string> paying = new HashSet<string>();
-	public bool initialized;
 
-	public void Init() => initialized = true;
+	public void Init() { }
 	public bool IsProductPurchased(string id) => owned.Contains(id);
 
 	public void Purchase(string id)
