@@ -44,6 +44,7 @@ public class GeneratorScript : MonoBehaviour
         {
             t = true;
             GetComponent<AudioSource>().Play();
+            LightOff();
 			if(switchObject)
 			{
                 if (noSwitch)

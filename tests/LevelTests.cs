@@ -88,6 +88,9 @@ public class LevelTests
 		Level l = Quiet();
 		GeneratorScript generator = Place<GeneratorScript>("Generator", 10);
 		generator.kanistra = false;
+		generator.gameObject.AddComponent<MeshRenderer>();
+		Level.Make(generator.gameObject, "Body").AddComponent<MeshRenderer>();
+		GameObject generatorObject = generator.gameObject;
 		Place<KanistraScript>("Kanistra", 20).generator = generator.gameObject;
 		SwitchScript power = Place<SwitchScript>("Switch", 30);
 		(power.generator, power.door, power.ruchka) = (false, l.door.gameObject, Handle(power));
@@ -105,6 +108,7 @@ public class LevelTests
 		l.PressA();
 		Assert.True(power.generator);
 		Assert.False(l.menu.itemKanistra.activeSelf);
+		Assert.All(generatorObject.GetComponentsInChildren<Renderer>().SelectMany(r => r.materials), m => Assert.Equal("Mobile/Diffuse", m.shader.name));
 
 		Visit(l, 30);
 		Assert.True(l.menu.useButton.activeSelf);
