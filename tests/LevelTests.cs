@@ -90,7 +90,6 @@ public class LevelTests
 		generator.kanistra = false;
 		generator.gameObject.AddComponent<MeshRenderer>();
 		Level.Make(generator.gameObject, "Body").AddComponent<MeshRenderer>();
-		GameObject generatorObject = generator.gameObject;
 		Place<KanistraScript>("Kanistra", 20).generator = generator.gameObject;
 		SwitchScript power = Place<SwitchScript>("Switch", 30);
 		(power.generator, power.door, power.ruchka) = (false, l.door.gameObject, Handle(power));
@@ -108,7 +107,7 @@ public class LevelTests
 		l.PressA();
 		Assert.True(power.generator);
 		Assert.False(l.menu.itemKanistra.activeSelf);
-		Assert.All(generatorObject.GetComponentsInChildren<Renderer>().SelectMany(r => r.materials), m => Assert.Equal("Mobile/Diffuse", m.shader.name));
+		Assert.All(generator.GetComponentsInChildren<Renderer>().SelectMany(r => r.materials), m => Assert.Equal("Mobile/Diffuse", m.shader.name));
 
 		Visit(l, 30);
 		Assert.True(l.menu.useButton.activeSelf);
