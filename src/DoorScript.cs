@@ -42,8 +42,8 @@ public class DoorScript : MonoBehaviour
     public void OnTriggerStay(Collider other)
     { 
 		// OnTriggerStay repeats every physics step while the button is held. t makes the door open
-		// only once.
-		if (other.gameObject.tag == "Player" && gameMenu.aButton && !t )
+		// only once, and only an unlocked door opens.
+		if (other.gameObject.tag == "Player" && doorKey && gameMenu.aButton && !t )
 		{
             t = true;
 			OpenDoor ();

@@ -65,6 +65,8 @@ public class LevelTests
 		l.door.keyImage = true;
 		Visit(l, 0);
 		Assert.True(l.menu.keyImage.activeSelf);
+		l.PressA();
+		Assert.False(l.door.GetComponentInChildren<DoorAnimation>().doorAnim);
 		Visit(l, 10);
 
 		l.door.doorKey = true;
