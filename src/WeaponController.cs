@@ -287,5 +287,13 @@ public class WeaponController : MonoBehaviour
         {
             ammoText.SetActive(false);
         }
+        // Deactivating the weapon stops its coroutines before they clear their flags.
+        startShoot = false;
+        startReload = false;
+        if (startMuzzleFlash)
+        {
+            startMuzzleFlash = false;
+            muzzleFlash.GetComponent<Renderer>().enabled = false;
+        }
     }
 }

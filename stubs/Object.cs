@@ -145,6 +145,8 @@ namespace UnityEngine
 				awoken = true;
 				World.Send(this, "Awake");
 			}
+			if (!on)
+				World.routines.RemoveAll(r => r.owner == this);
 			if (_enabled && !destroyed)
 				World.Send(this, on ? "OnEnable" : "OnDisable");
 		}

@@ -30,8 +30,7 @@ public class WeaponTests
 		Renderer flash = pistol.muzzleFlash.GetComponent<Renderer>();
 		Assert.True(l.menu.pistoletImage.activeSelf);
 
-		ETCInput.SetButton("AttackButton", true);
-		World.Frame();
+		Level.Tap("AttackButton");
 		Assert.True(flash.enabled);
 		Assert.NotNull(GameObject.Find("BloodHit(Clone)"));
 		World.Run(1);
@@ -41,6 +40,14 @@ public class WeaponTests
 		Assert.Equal(40, l.ai.aiHealth);
 		l.weapons.SetWeapon(0);
 		Assert.False(l.menu.pistoletImage.activeSelf);
+
+		l.weapons.SetWeapon(1);
+		Level.Tap("AttackButton");
+		l.weapons.SetWeapon(0);
+		l.weapons.SetWeapon(1);
+		Assert.False(flash.enabled);
+		Level.Tap("AttackButton");
+		Assert.Equal("9 / 24", Ammo(l));
 	}
 
 	[Fact]
