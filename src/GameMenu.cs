@@ -108,8 +108,10 @@ public class GameMenu : MonoBehaviour {
 		Time.timeScale = 0;
 		gameOverPanel.SetActive (true);
 		HideContinueButton ();
-		gameOverPanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		gameOverPanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		foreach (Graphic item in gameOverPanel.GetComponentsInChildren<Graphic> () ) {
+			item.CrossFadeAlpha (0f, 0f, true);
+			item.CrossFadeAlpha (1, 0.35f, true);
+		}
 	}
 	public void HideContinueButton() {
 		continueButton.SetActive (false);
@@ -164,8 +166,10 @@ public class GameMenu : MonoBehaviour {
 	IEnumerator StartShowPausePanel() {
 		pausePanel.SetActive (true);
 		Time.timeScale = 0;
-		pausePanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		pausePanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		foreach (Graphic item in pausePanel.GetComponentsInChildren<Graphic> () ) {
+			item.CrossFadeAlpha (0f, 0f, true);
+			item.CrossFadeAlpha (1, 0.35f, true);
+		}
 		Time.timeScale = 0.001f;
 		yield return new WaitForSeconds (0.35f * Time.timeScale);
 		Time.timeScale = 0;
@@ -183,8 +187,10 @@ public class GameMenu : MonoBehaviour {
 			item.CrossFadeAlpha (0f, 0.35f, true);
 		}
 		settingsPanel.SetActive (true);
-		settingsPanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		settingsPanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		foreach (Graphic item in settingsPanel.GetComponentsInChildren<Graphic> () ) {
+			item.CrossFadeAlpha (0f, 0f, true);
+			item.CrossFadeAlpha (1, 0.35f, true);
+		}
 		Time.timeScale = 0.001f;
 		yield return new WaitForSeconds (0.35f * Time.timeScale);
 		Time.timeScale = 0;
@@ -195,8 +201,10 @@ public class GameMenu : MonoBehaviour {
 			item.CrossFadeAlpha (0f, 0.35f, true);
 		}
 		pausePanel.SetActive (true);
-		pausePanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		pausePanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		foreach (Graphic item in pausePanel.GetComponentsInChildren<Graphic> () ) {
+			item.CrossFadeAlpha (0f, 0f, true);
+			item.CrossFadeAlpha (1, 0.35f, true);
+		}
 		Time.timeScale = 0.001f;
 		yield return new WaitForSeconds (0.35f * Time.timeScale);
 		Time.timeScale = 0;
@@ -207,8 +215,10 @@ public class GameMenu : MonoBehaviour {
 			item.CrossFadeAlpha (0f, 0.35f, true);
 		}
 		shopPanel.SetActive (true);
-		shopPanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		shopPanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		foreach (Graphic item in shopPanel.GetComponentsInChildren<Graphic> () ) {
+			item.CrossFadeAlpha (0f, 0f, true);
+			item.CrossFadeAlpha (1, 0.35f, true);
+		}
 		Time.timeScale = 0.001f;
 		yield return new WaitForSeconds (0.35f * Time.timeScale);
 		Time.timeScale = 0;
@@ -219,8 +229,10 @@ public class GameMenu : MonoBehaviour {
 			item.CrossFadeAlpha (0f, 0.35f, true);
 		}
 		pausePanel.SetActive (true);
-		pausePanel.GetComponent<Graphic> ().CrossFadeAlpha (0f, 0f, true);
-		pausePanel.GetComponent<Graphic> ().CrossFadeAlpha (1, 0.35f, true);
+		foreach (Graphic item in pausePanel.GetComponentsInChildren<Graphic> () ) {
+			item.CrossFadeAlpha (0f, 0f, true);
+			item.CrossFadeAlpha (1, 0.35f, true);
+		}
 		Time.timeScale = 0.001f;
 		yield return new WaitForSeconds (0.35f * Time.timeScale);
 		Time.timeScale = 0;

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -5,6 +6,7 @@ using Xunit;
 public class MenuTests
 {
 	static float Alpha(GameObject panel) => panel.GetComponent<Graphic>().fadeAlpha;
+	static bool Shown(GameObject panel) => panel.GetComponentsInChildren<Graphic>().All(g => g.fadeAlpha == 1);
 
 	[Fact]
 	public void PauseStopsTimeAndSoundAndResumeBringsThemBack()
@@ -25,6 +27,8 @@ public class MenuTests
 		Assert.False(l.admob.bannerShown);
 		World.Run(0.4f);
 		Assert.False(l.menu.pausePanel.activeSelf);
+		l.menu.ShowPausePanel();
+		Assert.True(Shown(l.menu.pausePanel));
 	}
 
 	[Fact]
@@ -49,6 +53,9 @@ public class MenuTests
 		Assert.Equal((40f, 0.3f), (PlayerPrefs.GetFloat("RotateSpeed"), PlayerPrefs.GetFloat("AudioVolume")));
 		Assert.True(l.menu.pausePanel.activeSelf);
 		Assert.False(l.menu.settingsPanel.activeSelf);
+		Assert.True(Shown(l.menu.pausePanel));
+		l.menu.ShowSettingsPanel();
+		Assert.True(Shown(l.menu.settingsPanel));
 	}
 
 	[Fact]
