@@ -50,7 +50,7 @@ public static class ComixEng {
 		"ity\r\n7.Trolleys \r\nUrrr!!\r\nArrr!!\r\nFuck!!\r\nWhen will it stop?\r\nUrrr!!\r\nWhew..." +
 		"\r\nPerhapsI’ll look about and have some rest.\r\n8. Trains\r\nGrrr..\r\nWhat the fuc" +
 		"k is that?\r\nRrrrr…\r\nSilence…\r\nSilence…\r\nSilence…\r\nGet out of here\r\nas soon as" +
-		" possible.\r\n9.Hangar I\r\n10. Hangar I\r\nBodies...\r\nDead and alive at the same ti" +
+		" possible.\r\n9.Hangar I\r\n10. Hangar II\r\nBodies...\r\nDead and alive at the same ti" +
 		"me.\r\nI feel worse and worse with every hour.\r\nHey you!\r\n?\r\nYES! YES! YOU! L" +
 		"ISTEN TO ME!\r\nI CAN HELP YOU!\r\nI HAVE THE CURE!\r\nRIGHT NOW, GO TO THE RIGHT S" +
 		"IDE PASSAGEWAY!\r\nHURRY UP!\r\nTHERE WILL BE AN ELEVATOR BEHIND THEHANGARS, GO UP IN" +

@@ -40,9 +40,9 @@ public class KeyScript : MonoBehaviour
 			if(door)
 			{
 				door.GetComponent<DoorScript>().doorKey = true;
+				door.GetComponent<DoorScript>().itemImage = true;
 			}
             gameMenu.ShowItemKey();
-            door.GetComponent<DoorScript>().itemImage = true;
             gameMenu.HideTakeButton();
             Destroy(gameObject, 0.2f);
         }

@@ -38,9 +38,12 @@ public class KranItemScript : MonoBehaviour
             {
                 GetComponent<AudioSource>().Play();
             }
-            kran.GetComponent<KranScript>().kran = true;
+            if (kran)
+            {
+                kran.GetComponent<KranScript>().kran = true;
+                kran.GetComponent<KranScript>().itemImage = true;
+            }
             gameMenu.ShowItemKran();
-            kran.GetComponent<KranScript>().itemImage = true;
             gameMenu.HideTakeButton();
             Destroy(gameObject, 0.2f);
         }
