@@ -10,7 +10,7 @@ public class DoorScript : MonoBehaviour
 	public bool finalDoor;
 	[HideInInspector]public bool itemImage;
     public bool keyImage = true;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     void Start()
@@ -41,11 +41,11 @@ public class DoorScript : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     { 
-		// OnTriggerStay repeats every physics step while the button is held. t makes the door open
+		// OnTriggerStay repeats every physics step while the button is held. used makes the door open
 		// only once, and only an unlocked door opens.
-		if (other.gameObject.tag == "Player" && doorKey && gameMenu.aButton && !t )
+		if (other.gameObject.tag == "Player" && doorKey && gameMenu.aButton && !used )
 		{
-            t = true;
+            used = true;
 			OpenDoor ();
             if (itemImage)
             {

@@ -11,7 +11,7 @@ public class GeneratorScript : MonoBehaviour
     public bool kanistra = true;
     public bool noSwitch;
     [HideInInspector]public bool itemImage;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     void Start()
@@ -39,10 +39,10 @@ public class GeneratorScript : MonoBehaviour
     public void OnTriggerStay(Collider other)
     {       
 
-        // t makes the use run only once. The component then removes itself after 0.2 s.
-        if (other.gameObject.tag == "Player" && gameMenu.aButton && !t)
+        // used makes the use run only once. The component then removes itself after 0.2 s.
+        if (other.gameObject.tag == "Player" && gameMenu.aButton && !used)
         {
-            t = true;
+            used = true;
             GetComponent<AudioSource>().Play();
             LightOff();
 			if(switchObject)

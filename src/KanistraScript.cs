@@ -7,7 +7,7 @@ using UnityEngine;
 public class KanistraScript : MonoBehaviour
 {
     public GameObject generator;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     public void Start()
@@ -25,9 +25,9 @@ public class KanistraScript : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        if (other.gameObject.tag == "Player" && gameMenu.aButton && !t)
+        if (other.gameObject.tag == "Player" && gameMenu.aButton && !used)
         {
-            t = true;
+            used = true;
             GetComponent<AudioSource>().Play();
             if (generator)
             {

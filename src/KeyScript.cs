@@ -7,7 +7,7 @@ using UnityEngine;
 public class KeyScript : MonoBehaviour
 {
 	public GameObject door;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     public void Start()
@@ -32,10 +32,10 @@ public class KeyScript : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        if (other.gameObject.tag == "Player" && gameMenu.aButton && !t)
+        if (other.gameObject.tag == "Player" && gameMenu.aButton && !used)
         {
-            // t makes the pickup run only once while the player stays in the trigger.
-            t = true;
+            // used makes the pickup run only once while the player stays in the trigger.
+            used = true;
             GetComponent<AudioSource>().Play();
 			if(door)
 			{

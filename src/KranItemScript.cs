@@ -7,7 +7,7 @@ using UnityEngine;
 public class KranItemScript : MonoBehaviour
 {
     public GameObject kran;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     public void Start()
@@ -29,11 +29,11 @@ public class KranItemScript : MonoBehaviour
 
     public void OnTriggerStay(Collider other)
     {
-        if (other.gameObject.tag == "Player" && gameMenu.aButton && !t)
+        if (other.gameObject.tag == "Player" && gameMenu.aButton && !used)
         {
-            // t makes the pickup run only once. The sound is optional here, so it is checked
+            // used makes the pickup run only once. The sound is optional here, so it is checked
             // first.
-            t = true;
+            used = true;
             if (GetComponent<AudioSource>())
             {
                 GetComponent<AudioSource>().Play();

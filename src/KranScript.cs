@@ -11,7 +11,7 @@ public class KranScript : MonoBehaviour
 	private Shader s1;
     public bool kran = true;
     [HideInInspector]public bool itemImage;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     public void Start()
@@ -39,9 +39,9 @@ public class KranScript : MonoBehaviour
     public void OnTriggerStay(Collider other)
     {
 
-        if (other.gameObject.tag == "Player" && gameMenu.aButton && !t)
+        if (other.gameObject.tag == "Player" && gameMenu.aButton && !used)
         {
-            t = true;
+            used = true;
 			// The handle has to be active first, or its DoorAnimation would never update.
 			ruchka.gameObject.SetActive(true);
 			if(GetComponent<AudioSource>())

@@ -10,7 +10,7 @@ public class SwitchScript : MonoBehaviour
     public Transform ruchka;
     private Shader s1;
     public bool generator = true;
-    private bool t;
+    private bool used;
     private GameMenu gameMenu;
 
     public void Start()
@@ -38,11 +38,11 @@ public class SwitchScript : MonoBehaviour
     public void OnTriggerStay(Collider other)
     {
 
-        // t makes the use run only once, even though OnTriggerStay repeats while the button is
+        // used makes the use run only once, even though OnTriggerStay repeats while the button is
         // held.
-        if (other.gameObject.tag == "Player" && gameMenu.aButton && !t )
+        if (other.gameObject.tag == "Player" && gameMenu.aButton && !used )
         {
-            t = true;
+            used = true;
             GetComponent<AudioSource>().Play();
             ruchka.gameObject.GetComponent<DoorAnimation>().doorAnim = true;
             LightOff();
