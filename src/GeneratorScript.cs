@@ -7,7 +7,7 @@ using UnityEngine;
 public class GeneratorScript : MonoBehaviour
 {    
 	public GameObject switchObject;
-    private Shader s1;
+    private Shader diffuseShader;
     public bool kanistra = true;
     public bool noSwitch;
     [HideInInspector]public bool itemImage;
@@ -17,7 +17,7 @@ public class GeneratorScript : MonoBehaviour
     void Start()
     {
         gameMenu = FindObjectOfType<GameMenu>();
-        s1 = Shader.Find("Mobile/Diffuse");
+        diffuseShader = Shader.Find("Mobile/Diffuse");
     }
 
 	public void OnTriggerEnter (Collider other)
@@ -88,12 +88,11 @@ public class GeneratorScript : MonoBehaviour
 	/// </summary>
 	public void LightOff()
 	{
-		Component[] renderers = GetComponentsInChildren<Renderer>();
-		foreach (Renderer child in renderers)
+		foreach (Renderer child in GetComponentsInChildren<Renderer>())
 		{
 			foreach (Material mat in child.materials)
 			{
-				mat.shader = s1;				
+				mat.shader = diffuseShader;				
 			}
 		}
 	}

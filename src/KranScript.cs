@@ -8,7 +8,7 @@ public class KranScript : MonoBehaviour
 {
     public GameObject go;
     public Transform ruchka;
-	private Shader s1;
+	private Shader diffuseShader;
     public bool kran = true;
     [HideInInspector]public bool itemImage;
     private bool used;
@@ -17,7 +17,7 @@ public class KranScript : MonoBehaviour
     public void Start()
     {
         gameMenu = FindObjectOfType<GameMenu>();
-        s1 = Shader.Find("Mobile/Diffuse");
+        diffuseShader = Shader.Find("Mobile/Diffuse");
     }
 
     public void OnTriggerEnter(Collider other)
@@ -80,12 +80,11 @@ public class KranScript : MonoBehaviour
 
     public void LightOff()
     {
-        Component[] renderers = GetComponentsInChildren<Renderer>();
-        foreach (Renderer child in renderers)
+        foreach (Renderer child in GetComponentsInChildren<Renderer>())
         {
             foreach (Material mat in child.materials)
             {
-                mat.shader = s1;
+                mat.shader = diffuseShader;
             }
         }
     }

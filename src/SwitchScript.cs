@@ -8,7 +8,7 @@ public class SwitchScript : MonoBehaviour
 {
 	public GameObject door;
     public Transform ruchka;
-    private Shader s1;
+    private Shader diffuseShader;
     public bool generator = true;
     private bool used;
     private GameMenu gameMenu;
@@ -16,7 +16,7 @@ public class SwitchScript : MonoBehaviour
     public void Start()
     {
         gameMenu = FindObjectOfType<GameMenu>();
-        s1 = Shader.Find("Mobile/Diffuse");
+        diffuseShader = Shader.Find("Mobile/Diffuse");
     }
 
 	public void OnTriggerEnter (Collider other)
@@ -71,12 +71,11 @@ public class SwitchScript : MonoBehaviour
 
 	public void LightOff()
 	{
-		Component[] renderers = GetComponentsInChildren<Renderer>();
-		foreach (Renderer child in renderers)
+		foreach (Renderer child in GetComponentsInChildren<Renderer>())
 		{
 			foreach (Material mat in child.materials)
 			{
-				mat.shader = s1;				
+				mat.shader = diffuseShader;				
 			}
 		}
 	}
