@@ -80,19 +80,19 @@ public class BitaController : MonoBehaviour {
 				hit.collider.gameObject.GetComponent<AIController>().GetDamage(damage);
 				
 				Quaternion hitRotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
-				GameObject h = (GameObject)Instantiate(particleHit, hit.point + hit.normal * .001f, hitRotation);
-				Destroy(h, .3f);
+				GameObject obj = (GameObject)Instantiate(particleHit, hit.point + hit.normal * .001f, hitRotation);
+				Destroy(obj, .3f);
 				return;
 			}
 
 			if (hit.collider.gameObject.tag == "Bochka") {
 				hit.collider.gameObject.GetComponent<BochkaScript>().GetDamage();
 				Quaternion hitRotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
-				GameObject h = hit.collider.gameObject.GetComponent<BochkaScript>().small_fire_smoke;
-				if (h) {
-					h.transform.position = hit.point + hit.normal * .001f;
-					h.transform.rotation = hitRotation;
-					h.SetActive(true);
+				GameObject smallFire = hit.collider.gameObject.GetComponent<BochkaScript>().small_fire_smoke;
+				if (smallFire) {
+					smallFire.transform.position = hit.point + hit.normal * .001f;
+					smallFire.transform.rotation = hitRotation;
+					smallFire.SetActive(true);
 				}
 				return;
 			}

@@ -139,7 +139,7 @@ public class WeaponController : MonoBehaviour
 	{
 		_bullets--;
 
-		//Определение угла кручения пулÑ–
+		//Определение угла кручения пулі
 		xRange = Random.Range(-tochnost, tochnost);
 		// Each axis is offset by up to ±tochnost before the direction goes to world space. With
 		// tochnost 0 the shot follows the camera's forward axis.
@@ -160,20 +160,20 @@ public class WeaponController : MonoBehaviour
             if(hit.collider.gameObject.tag == "Enemy")
             {
                 hit.collider.gameObject.GetComponent<AIController>().GetDamage(damage);
-                Quaternion r2 = Quaternion.FromToRotation(Vector3.up, hit.normal);
-                GameObject obj2 = (GameObject)Instantiate(particleHit, hit.point + hit.normal * 0.001f, r2);
-                Destroy(obj2, 0.3f);
+                Quaternion rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
+                GameObject obj = (GameObject)Instantiate(particleHit, hit.point + hit.normal * 0.001f, rotation);
+                Destroy(obj, 0.3f);
             }
             if (hit.collider.gameObject.tag == "Bochka")
             {
                 hit.collider.gameObject.GetComponent<BochkaScript>().GetDamage();
 
-                Quaternion rw = Quaternion.FromToRotation(Vector3.up, hit.normal);
+                Quaternion rotation = Quaternion.FromToRotation(Vector3.up, hit.normal);
                 GameObject smallFire = hit.collider.gameObject.GetComponent<BochkaScript>().small_fire_smoke;
                 if (smallFire)
                 {
                     smallFire.transform.position = hit.point + hit.normal*0.001f;
-                    smallFire.transform.rotation = rw;
+                    smallFire.transform.rotation = rotation;
                     smallFire.SetActive(true);
                 }
             }
