@@ -141,7 +141,7 @@ public class AIController : MonoBehaviour
 		// Chasing pauses while the enemy is hurt or mid-attack.
 		if (playerDetect == true && getDamage == false && attacking == false) 
 		{
-			AIFallow ();
+			AIFollow ();
 		}
 
 		if (canAttack == true && getDamage == false) 
@@ -150,12 +150,12 @@ public class AIController : MonoBehaviour
 		}
 	}
 
-	void AIFallow()
+	void AIFollow()
 	{
 		if (animState != 2) 
 		{
 			animState = 2;
-			anim.SetInteger ("a", 2);
+			anim.SetInteger ("a", animState);
 		}
 	}
 
@@ -195,7 +195,7 @@ public class AIController : MonoBehaviour
 		startAttack = true;
 		attacking = true;
 		animState = 3;
-		anim.SetInteger ("a", 3);
+		anim.SetInteger ("a", animState);
 		aiSounds.AttackSound ();
 
 		yield return new WaitForSeconds (attack1Time);
@@ -219,7 +219,7 @@ public class AIController : MonoBehaviour
 		aiSounds.DamageSound ();
 
 		animState = 4;
-		anim.SetInteger ("a", 4);
+		anim.SetInteger ("a", animState);
 		yield return new WaitForSeconds(damageTime);
 
 		ai.WorkingMemory.SetItem <float> ("mSpeed", aiSpeed);
@@ -230,7 +230,7 @@ public class AIController : MonoBehaviour
 	IEnumerator StartDestroy()
 	{
 		animState = 5;
-		anim.SetInteger ("a", 5);
+		anim.SetInteger ("a", animState);
 		aiSounds.DieSound ();
 		DestroyImmediate (gameObject.GetComponent<Rigidbody> ());
 		DestroyImmediate (GetComponentInChildren<AIRig> ());
