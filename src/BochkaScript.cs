@@ -59,8 +59,8 @@ public class BochkaScript : MonoBehaviour
 			if (obj.tag == "Player") 
 			{
 				float dist = Vector3.Distance (transform.position, obj.transform.position); 
-				float hod = (maxPlayerDamage - minPlayerDamage) / damageRadius;
-				float damage = maxPlayerDamage - hod * dist;
+				float damagePerUnit = (maxPlayerDamage - minPlayerDamage) / damageRadius;
+				float damage = maxPlayerDamage - damagePerUnit * dist;
 				FindObjectOfType<PlayerHealth> ().ApplyDamage (damage);
 
 				Debug.Log (obj.name + damage);
@@ -69,10 +69,10 @@ public class BochkaScript : MonoBehaviour
 			if (obj.tag == "Enemy") 
 			{
 				float dist = Vector3.Distance (transform.position, obj.transform.position); 
-				float hod = (maxAiDamage - minAiDamage) / damageRadius;
+				float damagePerUnit = (maxAiDamage - minAiDamage) / damageRadius;
 				// Enemies with defaults: (125-25)/10 = 10 per unit, so 85 at 4 units, truncated to
 				// int.
-				int damage = (int)(maxAiDamage - hod * dist);
+				int damage = (int)(maxAiDamage - damagePerUnit * dist);
 				obj.GetComponent<AIController> ().GetDamage(damage);
 
 				Debug.Log (obj.name + damage);

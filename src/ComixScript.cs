@@ -16,7 +16,7 @@ public class ComixScript : MonoBehaviour
 	/// <summary>
 	/// Index of the visible page, kept between 0 and comixPages.Count - 1 by the button checks.
 	/// </summary>
-	int c;
+	int page;
     public List<GameObject> comixPages;
 
     GameObject btnRight;
@@ -34,7 +34,7 @@ public class ComixScript : MonoBehaviour
 	int side;
 
     AudioClip btnSound;
-    AudioSource a;
+    AudioSource audioSource;
 
 	public void Awake () 
 	{
@@ -55,14 +55,14 @@ public class ComixScript : MonoBehaviour
         // A fresh AudioSource is added, so no source has to be set up in the scene for the click
         // sound.
         gameObject.AddComponent<AudioSource>();
-        a = gameObject.GetComponent<AudioSource>();
+        audioSource = gameObject.GetComponent<AudioSource>();
 
 	}
 
     public void BtnRight()
     {
-        // Ignored on the last page or while a flip runs, so c never passes the last index.
-        if (c < comixPages.Count - 1 && !startBtn)
+        // Ignored on the last page or while a flip runs, so page never passes the last index.
+        if (page < comixPages.Count - 1 && !startBtn)
         {
 
             btnLeft.SetActive(true);
@@ -70,7 +70,7 @@ public class ComixScript : MonoBehaviour
 
             StartCoroutine("StartBtn");
 
-            a.PlayOneShot(btnSound);
+            audioSource.PlayOneShot(btnSound);
 
         }
     }
@@ -78,7 +78,7 @@ public class ComixScript : MonoBehaviour
     public void BtnLeft()
     {
         // Leaving the last page hides the start button again.
-        if (c > 0 && !startBtn)
+        if (page > 0 && !startBtn)
         {
 
             btnRight.SetActive(true);
@@ -87,7 +87,7 @@ public class ComixScript : MonoBehaviour
 
             StartCoroutine("StartBtn");
 
-            a.PlayOneShot(btnSound);
+            audioSource.PlayOneShot(btnSound);
 
         }
     }
@@ -98,39 +98,39 @@ public class ComixScript : MonoBehaviour
         startBtn = true;
 
         // The old page fades out over 0.12 s before it is deactivated, so the fade stays visible.
-        foreach (Graphic g in comixPages[c].GetComponentsInChildren<Graphic>())
+        foreach (Graphic g in comixPages[page].GetComponentsInChildren<Graphic>())
         {
             g.CrossFadeAlpha(0, 0.12f, false);
         }
 
         yield return new WaitForSeconds(0.12f);
 
-        comixPages[c].SetActive(false);
+        comixPages[page].SetActive(false);
 
         if (side == 1)
         {
-            c++;
+            page++;
         }
         else
         {
-            c--;
+            page--;
         }
 
-        // c has already moved by one inside the checked range, so this index is valid.
-        comixPages[c].SetActive(true);
+        // page has already moved by one inside the checked range, so this index is valid.
+        comixPages[page].SetActive(true);
 
-        if (c == 0)
+        if (page == 0)
         {
             btnLeft.SetActive(false);
         }
 
-        if (c == comixPages.Count - 1)
+        if (page == comixPages.Count - 1)
         {
             btnRight.SetActive(false);
             btnStart.SetActive(true);
         }
 
-        foreach (Graphic g in comixPages[c].GetComponentsInChildren<Graphic>())
+        foreach (Graphic g in comixPages[page].GetComponentsInChildren<Graphic>())
         {
             // Alpha is first snapped to 0, because the page may still hold alpha 0 from an earlier
             // fade-out. The following fade then always starts from invisible.
@@ -146,7 +146,7 @@ public class ComixScript : MonoBehaviour
 
     public void BtnStart()
     {
-        a.PlayOneShot(btnSound);
+        audioSource.PlayOneShot(btnSound);
         loadingPanel.SetActive(true);
         // The scene name is built from the "level" pref. A pref of 3 loads "Scene_03", and a
         // missing pref gives 0 and loads "Scene_00". The last comic, "Comix_11", leads to the

@@ -7,7 +7,7 @@ public class FPSController : MonoBehaviour {
 	float t = 0f;
 
 	//ADD CharacterController to the hero
-	CharacterController FPSC;
+	CharacterController characterController;
 	public float moveSpeed = 5;		//Speed movement
     public float rotateSpeed = 55;	//Speed rotation Hero & camera
 	float cameraRotateX;
@@ -22,7 +22,7 @@ public class FPSController : MonoBehaviour {
 	public bool s;
 
 	void Start() {
-		FPSC = gameObject.GetComponent<CharacterController>();
+		characterController = gameObject.GetComponent<CharacterController>();
 		GetComponent<AudioSource>().clip = footstepSound;
 		if(Application.platform != RuntimePlatform.WindowsEditor) {
 			// Outside the editor, the saved setting replaces the inspector value, defaulting to
@@ -78,7 +78,7 @@ public class FPSController : MonoBehaviour {
 		} else s = true;
 		
 
-		if (!FPSC.isGrounded) {
+		if (!characterController.isGrounded) {
 			
 			// While airborne, gravity builds at a fifth of Physics.gravity per second. It resets
 			// on ground.
@@ -92,7 +92,7 @@ public class FPSController : MonoBehaviour {
 		// moveSpeed, 5 units per second by default. A zero vector stays zero.
 		move.Normalize ();
 		move = transform.TransformDirection (move);
-		FPSC.Move(move * Time.deltaTime * moveSpeed);
+		characterController.Move(move * Time.deltaTime * moveSpeed);
 
 	}
 }

@@ -152,8 +152,8 @@ public class GameMenu : MonoBehaviour {
 		aButton = false;
 	}
 
-	public void SetAmmo(int a1, int a2) {
-		ammoText.GetComponent<Text> ().text = a1.ToString () + " / " + a2.ToString ();
+	public void SetAmmo(int clip, int reserve) {
+		ammoText.GetComponent<Text> ().text = clip.ToString () + " / " + reserve.ToString ();
 	}
 
 	public void ShowWeaponControllerButtons() {

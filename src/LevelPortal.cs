@@ -60,35 +60,35 @@ public class LevelPortal : MonoBehaviour {
 		}
 		if (pistolet >= 0) {
 			wList.Add (awList[2]);
-			int a = awList[2].GetComponent<WeaponController> ().bulletsClip;
-			if (pistolet <= a) {
+			int clipSize = awList[2].GetComponent<WeaponController> ().bulletsClip;
+			if (pistolet <= clipSize) {
 				awList [2].GetComponent<WeaponController> ()._bullets = pistolet;
 				awList [2].GetComponent<WeaponController> ().bullets = 0;
 			} else {
-				awList [2].GetComponent<WeaponController> ()._bullets = a;
-				awList [2].GetComponent<WeaponController> ().bullets = pistolet - a;
+				awList [2].GetComponent<WeaponController> ()._bullets = clipSize;
+				awList [2].GetComponent<WeaponController> ().bullets = pistolet - clipSize;
 			}
 		}
 		if (avtomat >= 0) {
 			wList.Add (awList[3]);
-			int a = awList[3].GetComponent<WeaponController> ().bulletsClip;
-			if (avtomat <= a) {
+			int clipSize = awList[3].GetComponent<WeaponController> ().bulletsClip;
+			if (avtomat <= clipSize) {
 				awList [3].GetComponent<WeaponController> ()._bullets = avtomat;
 				awList [3].GetComponent<WeaponController> ().bullets = 0;
 			} else {
-				awList [3].GetComponent<WeaponController> ()._bullets = a;
-				awList [3].GetComponent<WeaponController> ().bullets = avtomat - a;
+				awList [3].GetComponent<WeaponController> ()._bullets = clipSize;
+				awList [3].GetComponent<WeaponController> ().bullets = avtomat - clipSize;
 			}
 		}
 		if (karabin >= 0) {
 			wList.Add (awList[4]);
-			int a = awList[4].GetComponent<WeaponController> ().bulletsClip;
-			if (karabin <= a) {
+			int clipSize = awList[4].GetComponent<WeaponController> ().bulletsClip;
+			if (karabin <= clipSize) {
 				awList [4].GetComponent<WeaponController> ()._bullets = karabin;
 				awList [4].GetComponent<WeaponController> ().bullets = 0;
 			} else {
-				awList [4].GetComponent<WeaponController> ()._bullets = a;
-				awList [4].GetComponent<WeaponController> ().bullets = karabin - a;
+				awList [4].GetComponent<WeaponController> ()._bullets = clipSize;
+				awList [4].GetComponent<WeaponController> ().bullets = karabin - clipSize;
 			}
 		}
 		if(PlayerPrefs.GetInt ("cWeapon", 0) > 0) {

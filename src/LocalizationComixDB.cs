@@ -13,32 +13,32 @@ public static class LocalizationComixDB {
 		if (!isInit) {
 			cgl = PlayerPrefs.GetInt ("cgl", 0);
 			comix.Clear ();
-			string l;
+			string line;
 			if (cgl == 0) {
-				StringReader l_0 = new StringReader (ComixEng.comixEng);
-				l_0.ReadLine ();
-				while ((l = l_0.ReadLine ()) != null) {
-					comix.Add (l);
+				StringReader reader = new StringReader (ComixEng.comixEng);
+				reader.ReadLine ();
+				while ((line = reader.ReadLine ()) != null) {
+					comix.Add (line);
 				}
-				l_0.Dispose ();
+				reader.Dispose ();
 			}
 
 			if (cgl == 1) {
-				StringReader l_0 = new StringReader (ComixRus.comixRus);
-				l_0.ReadLine ();
-				while ((l = l_0.ReadLine ()) != null) {
-					comix.Add (l);
+				StringReader reader = new StringReader (ComixRus.comixRus);
+				reader.ReadLine ();
+				while ((line = reader.ReadLine ()) != null) {
+					comix.Add (line);
 				}
-				l_0.Dispose ();
+				reader.Dispose ();
 			}
 
 			if (cgl == 2) {
-				StringReader l_0 = new StringReader (ComixDeu.comixDeu);
-				l_0.ReadLine ();
-				while ((l = l_0.ReadLine ()) != null) {
-					comix.Add (l);
+				StringReader reader = new StringReader (ComixDeu.comixDeu);
+				reader.ReadLine ();
+				while ((line = reader.ReadLine ()) != null) {
+					comix.Add (line);
 				}
-				l_0.Dispose ();
+				reader.Dispose ();
 			}
 
 			isInit = true;
