@@ -5,13 +5,13 @@ public class AmmoPickup : MonoBehaviour
 	/// <summary>
 	/// The values map to slots 2, 3 and 4 of WeaponChange.AllWeaponList.
 	/// </summary>
-	public enum MyEnum
+	public enum AmmoType
 	{
 		pistolet = 0,
 		avtomat = 1,
 		karabin = 2,
 	}
-	public MyEnum ammoType;
+	public AmmoType ammoType;
 	bool take;
 	GameObject weaponObject;
 
@@ -20,17 +20,17 @@ public class AmmoPickup : MonoBehaviour
 	/// </summary>
 	void Start()
 	{
-		if (ammoType == MyEnum.pistolet) 
+		if (ammoType == AmmoType.pistolet) 
 		{
 			weaponObject = 
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<WeaponChange> ().AllWeaponList [2];
 		}
-		if (ammoType == MyEnum.avtomat) 
+		if (ammoType == AmmoType.avtomat) 
 		{
 			weaponObject = 
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<WeaponChange> ().AllWeaponList [3];
 		}
-		if (ammoType == MyEnum.karabin) 
+		if (ammoType == AmmoType.karabin) 
 		{
 			weaponObject = 
 				GameObject.FindGameObjectWithTag ("Player").GetComponent<WeaponChange> ().AllWeaponList [4];

@@ -179,7 +179,7 @@ public class WeaponTests
 		World.Frame();
 		l.weapons.SetWeapon(1);
 		GameObject box = Level.Trigger(Level.Make(null, "AmmoBox", "ammo"), new Vector3(0, 0, 3), 1);
-		box.AddComponent<AmmoPickup>().ammoType = AmmoPickup.MyEnum.pistolet;
+		box.AddComponent<AmmoPickup>().ammoType = AmmoPickup.AmmoType.pistolet;
 		World.Frame();
 
 		box.transform.position = Vector3.zero;
